@@ -787,9 +787,9 @@ namespace Zalmevo {
         #region Proprietà
         #region Adresses
         /// <summary>
-        /// Built from "MAC" with a space, so it gives "MAC Adress".
+        /// Built from "E-mail" with a space, so it gives "E-mail Adress".
         /// </summary>
-        public static string EMailAdress { get=>Adress( "MAC", Etichette.cSpazio ); }
+        public static string EMailAdress { get=>Adress( sEMail[0], Etichette.cSpazio ); }
         public static string IPAdress { get=>Adress( "IP", '-' ); }
         public static string MACAdress { get=>Adress( "MAC", '-' ); }
         #endregion

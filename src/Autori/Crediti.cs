@@ -16,7 +16,7 @@ namespace Zalmevo.Autori
 
         private static string[] sCrediti { get; } = new string[] { "Crediti", "Creato da" };
 
-        public readonly Percorso Percorso = new Percorso(Percorso.Programma.ToString() + Etichette.cSlash[0] +
+        public readonly Percorso Percorso = new Percorso(Percorso.Programma.ToString() +
             myFile.getNomeLogico(sCrediti[0], "txt"));
         public string[] Autori
         {

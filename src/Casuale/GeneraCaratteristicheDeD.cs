@@ -18,6 +18,10 @@ namespace Zalmevo.Casuale
         public NoFaceException() : base(sMessaggio + " " + "this" + " " + Etichette.sDice[0].ToLower() + Etichette.cPunti[0]) {}
         public NoFaceException(string paramName) : base(sMessaggio + " " + paramName + Etichette.cPunti[0], paramName) {}
     }
+    public enum Metodo
+    {
+        intProb
+    }
     public class Generatore
     {
         private int iSeme;
@@ -59,7 +63,7 @@ namespace Zalmevo.Casuale
         }
 
         public int Tira(out int[] risultati, int lanci = iDefaultDadi, int facce = iDefaultFacce,
-            int bonus = 0, int bonusdado = 0)
+            int bonus = 0, int bonusdado = 0, Metodo metodi = Metodo.intProb)
         {
             if (lanci < 1)
             {

@@ -621,18 +621,16 @@ namespace Zalmevo.Files
                 Cartella cartellatmp = new Cartella(sottocartella.FullName);
                 // Each subfolder is copied under this folder with the same name; Copia throws if a
                 // folder with that name already exists, which stops the merge partway.
-                cartellatmp.Copia(this.Percorso + Etichette.cSlash[0] + sottocartella.Name);
+                cartellatmp.Copia(this.Percorso + sottocartella.Name + this.Percorso.Separatore);
             }
 
             foreach (System.IO.FileInfo sottofile in cartella.GetFiles())
             {
                 myFile filetmp = new myFile(sottofile.FullName);
-                filetmp.Copia(this.Percorso + Etichette.cSlash[0] + sottofile.Name);
+                filetmp.Copia(this.Percorso + sottofile.Name);
             }
 
-            // DirectoryInfo.Delete without recursion needs the source to be empty, and the copies
-            // above leave its contents in place.
-            cartella.Delete();
+            cartella.Delete(true);
 
             //aggiorna la cartella all'interno della class (sennò non funziona.)
             Informazioni = new System.IO.DirectoryInfo(Informazioni.FullName);

@@ -40,6 +40,13 @@ namespace Zalmevo.GeneraCaratteristiche
 			{
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
+				// Exceptions from the message loop are logged as in the catch below, then the
+				// program ends.
+				Application.ThreadException += (mittente, errore) =>
+				{
+					Settaggio.Istanza.SalvaErrore(errore.Exception);
+					Application.Exit();
+				};
 				// Must run before frmMain is created, because the form's Load handler reads
 				// Stringhe.Istanza, which Inizializza loads.
 				Settaggio.Istanza.Inizializza();

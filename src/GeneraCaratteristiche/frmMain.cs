@@ -165,6 +165,8 @@ namespace Zalmevo.GeneraCaratteristiche
 			string sGenera = vStringhe.sGenera;
 			string sTira = vStringhe.sTira;
 
+			this.Text = vStringhe.sGeneraSerie;
+			this.menuFile.Text = vStringhe.sFile;
 			this.fileChiudi.Text = vStringhe.sChiudi;
 			this.lblD6.Text = vStringhe.sD6;
 			this.btnGeneraSerie.Text = sGenera;
@@ -179,14 +181,10 @@ namespace Zalmevo.GeneraCaratteristiche
 			this.menuTraduzioni.Text = vStringhe.sTraduzioni;
 		}//void
 
-		/// <summary>
-		/// At load this leaves the Genera menu item disabled; the Genera button still works because
-		/// it calls Premi(fileGenera) directly.
-		/// </summary>
 		private void Reset()
 		{
 			this.Reset(this.grpSerie);
-			this.Abilita(this.fileGenera, false);
+			this.Abilita(this.fileGenera, true);
 		}//void
 
 		private void Reset(TextBox sender)
@@ -308,14 +306,13 @@ namespace Zalmevo.GeneraCaratteristiche
 				}//if
 				else
 				{
-					// A translation item only reapplies the strings already loaded in
-					// Stringhe.Istanza.
 					foreach (ToolStripMenuItem traduzione in this.menuTraduzioni.DropDownItems)
 					{
 						if (!(traduzione is null))
 						{
 							if (traduzione.Name == sender.Name)
 							{
+								Stringhe.Istanza.Carica(traduzione.Text);
 								this.NomiForm();
 								break;
 							}//if

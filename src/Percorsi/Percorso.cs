@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Windows.Forms;
-using static Zalmevo.Percorsi.Etichette;
+using static Zalmevo.Etichette;
 namespace Zalmevo.Percorsi
 {
     /// <summary>
@@ -18,8 +18,8 @@ namespace Zalmevo.Percorsi
         const char eSlash = '\\';
 
         protected char cSeparatore;
-        private string sFile;
-        private string sEstensione;
+        private string sFile = string.Empty;
+        private string sEstensione = string.Empty;
 
         /// <summary>
         /// Disco di sistema Windows (solitamente 'C') standard per percorsi senza disco come '\windows\system32'.
@@ -187,7 +187,7 @@ namespace Zalmevo.Percorsi
                 return new Percorso[]
                 {
                     new Percorso(sDiscoWindows, new string[]{ sWindowsProgrammi }),
-                    new Percorso(sDiscoWindows, new string[]{ "Program Files(x86)" })
+                    new Percorso(sDiscoWindows, new string[]{ "Program Files (x86)" })
                 };
             }
         }
@@ -476,7 +476,7 @@ namespace Zalmevo.Percorsi
                     // The user-info part before the split character is further split into user and
                     // password; only the first two pieces are kept.
                     string[] utentipassword = host.Split(virgole[1]);
-                    string[] uutente = utentipassword[0].Split(punti[0]);
+                    string[] uutente = utentipassword[0].Split(punti[1]);
                     if (Url.isUrl(uutente[0], out var url))
                     {
                         percorso = null;
@@ -901,7 +901,7 @@ namespace Zalmevo.Percorsi
         {
             var toStri = new StringBuilder();
             var punti = cPunti;
-            if (char.IsLetter(Disco))
+            if (char.IsLetter(Disco) && System.IO.Path.VolumeSeparatorChar == punti[1])
             {
                 toStri.Append(Disco.ToString() + punti[1]);
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static Zalmevo.Percorsi.Etichette;
+using static Zalmevo.Etichette;
 namespace Zalmevo.Percorsi
 {
     /// <summary>
@@ -215,7 +215,7 @@ namespace Zalmevo.Percorsi
             {
                 {Uri.UriSchemeHttp,80 },
                 {Uri.UriSchemeHttps,443 },
-                {Uri.UriSchemeFtp,20 },
+                {Uri.UriSchemeFtp,21 },
                 {Uri.UriSchemeMailto,25 },
                 {Uri.UriSchemeGopher,70 }
             };
@@ -468,7 +468,7 @@ namespace Zalmevo.Percorsi
                 {
                     var pr = (PercorsoRete)path;
                     Indirizzo = pr.Indirizzo;
-                    Protocollo = pr.Protocollo;
+                    sProtocollo = pr.sProtocollo;
                     // Protocollo has to be copied before Porta, because a negative port is
                     // resolved through the protocol.
                     Porta = pr.Porta;
@@ -558,15 +558,14 @@ namespace Zalmevo.Percorsi
                 {
                     return this.Uri.ToString() == ((Uri)indirizzo).ToString();
                 }
-                // PercorsoRete derives from Percorso, so this branch also catches network paths
-                // and compares their text; the branch below is never reached.
-                if (indirizzo is Percorso)
-                {
-                    return base.ToString() == ((Percorso)indirizzo).ToString();
-                }
+                // PercorsoRete derives from Percorso, so network paths are caught before plain ones.
                 if (indirizzo is PercorsoRete)
                 {
                     return this.Uri.ToString() == ((PercorsoRete)indirizzo).Uri.ToString();
+                }
+                if (indirizzo is Percorso)
+                {
+                    return base.ToString() == ((Percorso)indirizzo).ToString();
                 }
             }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static Zalmevo.Percorsi.Etichette;
+using static Zalmevo.Etichette;
 namespace Zalmevo.Percorsi
 {
     /// <summary>

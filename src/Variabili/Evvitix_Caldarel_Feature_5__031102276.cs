@@ -74,9 +74,9 @@ namespace Zalmevo.Variabili
                 {
                     if (chiavi[i].Equals(key))
                     {
-                        lstElementi[i] = value[w++];
                         if (w >= lunghezza)
                             return;
+                        lstElementi[i] = value[w++];
                     }
                 }
             }
@@ -313,7 +313,7 @@ namespace Zalmevo.Percorsi
     public class PhishingAttemptException : ArgumentException
     {
         public PhishingAttemptException() : base("Probably This " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " phishing attempt" + Etichette.cPunti[0]) { }
-        public PhishingAttemptException(string paramName) : base("Probably " + paramName + " " + ErroriStringhe.sBe[1].ToLower() + ErroriStringhe.sA[0].ToLower() + "  phishing attempt" + Etichette.cPunti[0], paramName) { }
+        public PhishingAttemptException(string paramName) : base("Probably " + paramName + " " + ErroriStringhe.sBe[1].ToLower() + " " + ErroriStringhe.sA[0].ToLower() + " phishing attempt" + Etichette.cPunti[0], paramName) { }
     }
 
     /// <summary>
@@ -515,7 +515,7 @@ namespace Zalmevo.Percorsi
                         {
                             foreach (string e in valori)
                                 foreach (char c in e)
-                                    if (!char.IsWhiteSpace(c))
+                                    if (char.IsWhiteSpace(c))
                                         return false;
                         }
                         else

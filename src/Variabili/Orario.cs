@@ -339,7 +339,7 @@ namespace Zalmevo.Variabili
         /// <returns>|r| un valore indicativo.</returns>
         internal static bool MinutiSecondiValidi(int valore)
         {
-            if (valore > -1 || valore < 60) { return true; }
+            if (valore > -1 && valore < 60) { return true; }
             else { return false; }
         }
 
@@ -350,7 +350,7 @@ namespace Zalmevo.Variabili
         /// <returns>|r| un valore indicativo.</returns>
         internal static bool AnnoValido(int anno = 1991)
         {
-            if (anno > 0 || anno < 10000)
+            if (anno > 0 && anno < 10000)
                 { return true; }
             else { return false; }
         }
@@ -421,13 +421,15 @@ namespace Zalmevo.Variabili
                             temp[7] = int.Parse(orario.Substring(17, 4));
                             break;
                         case 17: //la data con i millisecondi
+                        case 14: //la data con l'orario
                             temp[0] = int.Parse(orario.Substring(0, 4));
                             temp[1] = int.Parse(orario.Substring(4, 2));
                             temp[2] = int.Parse(orario.Substring(6, 2));
                             temp[3] = int.Parse(orario.Substring(8, 2));
                             temp[4] = int.Parse(orario.Substring(10, 2));
                             temp[5] = int.Parse(orario.Substring(12, 2));
-                            temp[6] = int.Parse(orario.Substring(14, 3));
+                            if (orario.Length == 17)
+                                { temp[6] = int.Parse(orario.Substring(14, 3)); }
                             break;
                         // Thirteen digits hold no date part, so temp[0..2] stay 0 and reach the
                         // constructor as year, month and day.
@@ -471,7 +473,7 @@ namespace Zalmevo.Variabili
 
                     //inserimento di un valore semi-millisecondi maggiore di 0 viene verificata la data in Ticks
                     if (temp[7] > 0)
-                        { uscita = new Orario(uscita.Data.AddTicks(temp[7]*1000), null); }
+                        { uscita = new Orario(uscita.Data.AddTicks(temp[7]), null); }
 
                     //la conversione è andata a buon fine
                     return true;
@@ -585,16 +587,16 @@ namespace Zalmevo.Variabili
                 get { return iMinuti; }
                 set
                 {
-                    if (!Orario.MinutiSecondiValidi(value))
+                    if (!Orario.MinutiSecondiValidi(Math.Abs(value)))
                         { throw new InvalidException(nameof(Minuti)); }
                     else { iMinuti = value; }
                 }
             }
 
             /// <summary>
-            /// The text is built as a sign, then the hour, then the minutes only when they are
-            /// above zero. An offset of 5:00 shows only the sign and 5, while 5:30 adds the
-            /// separator and 30.
+            /// The text is built as a sign, then the hour's size, then the minutes' size only when
+            /// they are not zero. An offset of 5:00 shows only the sign and 5, while -3:30 gives
+            /// -3:30.
             /// </summary>
             public string UTC { get {
 
@@ -605,11 +607,11 @@ namespace Zalmevo.Variabili
                         { SB.Append(Etichette.cTrattini[0].ToString()); }
                     else { SB.Append(Etichette.cPunteggiaturaExtra[2].ToString()); }
 
-                    SB.Append(Ora.ToString());
+                    SB.Append(Math.Abs(Ora).ToString());
 
                     //Minuti
-                    if (iMinuti > 0)
-                        { SB.Append(Etichette.cPunti[1].ToString() + iMinuti.ToString()); }
+                    if (iMinuti != 0)
+                        { SB.Append(Etichette.cPunti[1].ToString() + Math.Abs(iMinuti).ToString()); }
                     return SB.ToString();
                 } }
 
@@ -689,7 +691,7 @@ namespace Zalmevo.Variabili
             /// </summary>
             public FusoOrario(string fusoorario) : this(TimeZoneInfo.FindSystemTimeZoneById(fusoorario)) { }
 
-            public override string ToString() { return "UTC" + Etichette.cPunteggiaturaExtra[2].ToString() + UTC; }
+            public override string ToString() { return "UTC" + UTC; }
 
             public override bool Equals(object fusoorario)
             {

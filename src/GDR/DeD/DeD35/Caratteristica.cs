@@ -39,9 +39,9 @@ namespace Zalmevo.GDR.DeD.DeD35
                 {
                     // Only levels below the modifier are filled; the rest of the nine stay at 0.
                     if (indice >= maxvalore) break;
-                    // For a modifier of 3 this gives slot[0]=0, slot[1]=1, slot[2]=2: the index
-                    // plus (modifier − index) / 5, both in integer arithmetic.
-                    slot[indice] = (indice + (iModificatore - indice) / 5);
+                    // Level indice + 1 gets (modifier − level) / 4 + 1 in integer arithmetic: a
+                    // modifier of 3 gives 1, 1, 1 and one of 5 gives 2, 1, 1, 1, 1.
+                    slot[indice] = (iModificatore - (indice + 1)) / 4 + 1;
                 }
 
                 return slot;
