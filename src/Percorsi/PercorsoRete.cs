@@ -477,7 +477,8 @@ namespace Zalmevo.Percorsi
                     Cartelle = pr.Cartelle;
                     File = pr.File;
                     Estensione = pr.Estensione;
-                    // The user and password from the parsed path are not copied.
+                    Utente = pr.Utente;
+                    Password = pr.Password;
                     Separatore = pr.Separatore;
                     return;
                 }

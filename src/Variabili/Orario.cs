@@ -400,8 +400,8 @@ namespace Zalmevo.Variabili
                     if (isSolido)
                     { uscita = new Orario(long.Parse(orario), FusoOrario.BaseUTC); return true; }
 
-                    //Array di formattazione in base alla lunghezza inserita
-                    int[] temp = new int[8];
+                    //Array di formattazione in base alla lunghezza inserita; un orario senza data prende la data predefinita del costruttore
+                    int[] temp = new int[8] { 1991, 1, 1, 0, 0, 0, 0, 0 };
 
                     //creo l'istanza della data in base alla lunghezza della ingresso
                     switch (orario.Length)
@@ -431,8 +431,6 @@ namespace Zalmevo.Variabili
                             if (orario.Length == 17)
                                 { temp[6] = int.Parse(orario.Substring(14, 3)); }
                             break;
-                        // Thirteen digits hold no date part, so temp[0..2] stay 0 and reach the
-                        // constructor as year, month and day.
                         case 13: //Orario con i millisecondi e i microsecondi
                             temp[3] = int.Parse(orario.Substring(0, 2));
                             temp[4] = int.Parse(orario.Substring(2, 2));

@@ -40,6 +40,9 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.Equal(8080, rete.Porta);
 			Assert.Equal(new[] { new[] { "k", "v" }, new[] { "x", "y" } }, rete.Query);
 			Assert.Equal(new[] { new[] { "frammento" } }, rete.Fragments);
+			PercorsoRete conUtente = new PercorsoRete("ftp://mario:segreto@files.example.org:2121/pub/a.zip");
+			Assert.Equal("mario", conUtente.Utente);
+			Assert.Equal("segreto", conUtente.Password);
 
 			PercorsoRete percorso = new PercorsoRete("http://www.example.com:8080/a/b.html");
 			Assert.Equal("http://www.example.com:8080/a/b.html", percorso.ToString());

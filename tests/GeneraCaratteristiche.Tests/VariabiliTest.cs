@@ -49,6 +49,11 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 
 			Assert.True(Variabili.Orario.isOrario(dProva.ToString(Variabili.Orario.FormatoData), out letto));
 			Assert.True(letto.Equals(new Variabili.Orario(2020, 1, 2)));
+			// A time alone takes the constructor's default date.
+			Assert.True(Variabili.Orario.isOrario(dProva.ToString(Variabili.Orario.FormatoOrario), out letto));
+			Assert.True(letto.Equals(new Variabili.Orario(1991, 1, 1, 3, 4, 5)));
+			Assert.True(Variabili.Orario.isOrario("08:05:09.250", out letto));
+			Assert.Equal(250, letto.Millisecondi);
 			// Digits alone are ticks.
 			Assert.True(Variabili.Orario.isOrario(dProva.Ticks.ToString(), out letto));
 			Assert.Equal(dProva.Ticks, letto.Ticks);
