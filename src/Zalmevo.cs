@@ -70,15 +70,15 @@ namespace Zalmevo {
         }
 
         /// <summary>
-        /// Loads the language named by the clicked item's text, but only when that item's Owner has
-        /// the same Name as this menu. A null sender or a sender that is not a ToolStripMenuItem
+        /// Loads the language named by the clicked item's text, but only when that item's OwnerItem
+        /// has the same Name as this menu. A null sender or a sender that is not a ToolStripMenuItem
         /// does nothing.
         /// </summary>
         public void Premi( object sender, EventArgs e ) {
             if ( sender != null ) {
                 var eMenu =sender as ToolStripMenuItem;
                 if ( eMenu != null ) {
-                    if ( eMenu.Owner.Name ==Name ) {
+                    if ( eMenu.OwnerItem.Name ==Name ) {
                         Carica( eMenu.Text );
                     } else {
                         // Cosa no pressa in questo menu
@@ -142,9 +142,9 @@ namespace Zalmevo {
         protected Percorso getPercorso( string lingua =eItaliano )=>new Percorso( cTraduzioni.Percorso.ToString() +myFile.getNomeLogico( lingua, Etichette.TXT ) );
 
         /// <summary>
-        /// The base version writes nothing. A derived class decides what a language file holds.
+        /// The base version writes an empty file. A derived class decides what a language file holds.
         /// </summary>
-        public virtual void Salva( string lingua =eItaliano ) { ; }
+        public virtual void Salva( string lingua =eItaliano ) => Salva( string.Empty, lingua );
         /// <summary>
         /// Writes the given labels to the language's file. A null or empty language writes nothing.
         /// </summary>

@@ -80,7 +80,7 @@ namespace Zalmevo.Autori
         }
         public void Aggiungi(string autore)
         {
-            if (!string.IsNullOrEmpty(autore))
+            if (!string.IsNullOrWhiteSpace(autore))
             {
                 // Duplicate check ignores case and surrounding spaces; the trimmed original casing
                 // is stored.

@@ -205,7 +205,7 @@ namespace Zalmevo.Casuale
         }
 
         public override string ToString() => Etichette.sSeme[0] + Etichette.cPunti[1] + Seme;
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => Seme.GetHashCode();
         public override bool Equals(object lanciatore)
         {
             if(lanciatore != null)
@@ -271,7 +271,7 @@ namespace Zalmevo.Casuale
                 if(peso is KeyValuePair<object, int>)
                 {
                     KeyValuePair<object, int> confronto = (KeyValuePair<object, int>)peso;
-                    return Valore.Equals(confronto.Key) && Peso == confronto.Value;
+                    return Equals(Valore, confronto.Key) && Peso == confronto.Value;
                 }
                 else
                 {
@@ -280,7 +280,7 @@ namespace Zalmevo.Casuale
                         ValorePesato v = (ValorePesato)peso;
                         if(Peso == v.Peso)
                         {
-                            return Valore.Equals(v.Valore);
+                            return Equals(Valore, v.Valore);
                         }
                     }
 
@@ -293,14 +293,14 @@ namespace Zalmevo.Casuale
                     }
                     else
                     {
-                        return Valore.Equals(peso);
+                        return Equals(Valore, peso);
                     }
                 }
             }
             return false;
         }
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => Valore.ToString();
+        public override string ToString() => Valore == null ? string.Empty : Valore.ToString();
 
         public static ValorePesato operator +(ValorePesato valore, int peso) => new ValorePesato(valore.Valore, valore.Peso + peso);
         public static ValorePesato operator -(ValorePesato valore, int peso) => new ValorePesato(valore.Valore, valore.Peso - peso);

@@ -788,9 +788,8 @@ namespace Zalmevo.Files
 
         public override int GetHashCode()
         {
-            // The hash comes from the base object while equality is by path, so two equal folders
-            // can land in different hash buckets.
-            return base.GetHashCode();
+            // Equality is by path, so the hash is the path's.
+            return this.Percorso.GetHashCode();
         }
         #endregion Operatori
     }

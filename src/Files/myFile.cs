@@ -21,18 +21,18 @@ namespace Zalmevo.Files
         public long Dimensioni => Informazioni.Length;
         public bool Esistente => File.Exists(Percorso.ToString());
         /// <summary>
-        /// Substring(1) drops the leading dot of the extension; a file with no extension has an
-        /// empty Extension and this throws.
+        /// The leading dot of the extension is dropped; a file with no extension gives an empty
+        /// string.
         /// </summary>
-        public string Estensione => Informazioni.Extension.Substring(1);
+        public string Estensione => Informazioni.Extension.TrimStart(Etichette.cPunti[0]);
         public string Nome
         {
             get
             {
                 string sTemp = Informazioni.Name;
                 // Takes everything before the last dot of the name, so "a.b.txt" gives "a.b"; a
-                // name with no dot makes LastIndexOf return -1 and Substring throws.
-                return sTemp.Substring(0, sTemp.LastIndexOf(Etichette.cPunti[0]));
+                // name with no dot is returned whole.
+                return Path.GetFileNameWithoutExtension(sTemp);
             }
         }
         public string NomeLogico => getNomeLogico(Nome, Estensione);
@@ -95,7 +95,7 @@ namespace Zalmevo.Files
             Percorso percorsointerno = ControlloStringaPercorso(percorso, false);
 
             this.cSeparatore = percorsointerno.Separatore;
-            this.Informazioni = new FileInfo(percorsointerno.ToString());
+            this.Informazioni = new FileInfo(percorsointerno.ToString().TrimEnd(cSeparatore));
         }
         
         [Obsolete("deprecated, use  new(string) or new(FileInfo) instead")]
@@ -113,7 +113,7 @@ namespace Zalmevo.Files
             if (Percorso.isPercorso(file.FullName, out percorso)) { }
 
             // Unlike the string constructor, this one requires the file to exist already.
-            if(!File.Exists(percorso.ToString())) throw new FileNotFoundException();
+            if(!File.Exists(percorso.ToString().TrimEnd(percorso.Separatore))) throw new FileNotFoundException();
 
             this.cSeparatore = percorso.Separatore;
             this.Informazioni = file;
@@ -181,8 +181,9 @@ namespace Zalmevo.Files
 
             if (nuovo)
             {
+                // A name with no dot is parsed as a folder, so its trailing separator is dropped.
                 if (File.Exists(
-                    percorsoTrovato.ToString()))
+                    percorsoTrovato.ToString().TrimEnd(percorsoTrovato.Separatore)))
                 {
                     throw new FileAlreadyExistException(nameof(percorso));
                 }
@@ -426,11 +427,10 @@ namespace Zalmevo.Files
                 if (file is myFile)
                 {
                     myFile confronto = (myFile)file;
-                    // Compares with ==, and the byte arrays on the next line are compared by
-                    // reference, so two reads of the same file are different arrays.
-                    if (this.Percorso == confronto.Percorso)
+                    // Paths are compared by value and the two reads of the contents byte by byte.
+                    if (this.Percorso.Equals(confronto.Percorso))
                     {
-                        if (this.ContenutoBinario == confronto.ContenutoBinario)
+                        if (this.ContenutoBinario.SequenceEqual(confronto.ContenutoBinario))
                         {
                             if (this.Attributi == confronto.Attributi)
                             {

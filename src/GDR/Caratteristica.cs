@@ -80,7 +80,8 @@ namespace Zalmevo.GDR
         #region Operatori
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Built from the name and the value that Equals compares.
+            return ToString().GetHashCode();
         }
 
         public override bool Equals(object caratteristica)
@@ -115,24 +116,23 @@ namespace Zalmevo.GDR
 
         public static bool operator ==(Caratteristica caratteristica1, Caratteristica caratteristica2)
         {
-            // This calls Equals on the left operand, so a null left side throws
-            // NullReferenceException instead of returning false.
-            return caratteristica1.Equals(caratteristica2);
+            // A null left side equals only another null.
+            return caratteristica1 is null ? caratteristica2 is null : caratteristica1.Equals(caratteristica2);
         }
 
         public static bool operator==(Caratteristica caratteristica,int valore)
         {
-            return caratteristica.Equals(valore);
+            return !(caratteristica is null) && caratteristica.Equals(valore);
         }
 
         public static bool operator !=(Caratteristica caratteristica1, Caratteristica caratteristica2)
         {
-            return ! caratteristica1.Equals(caratteristica2);
+            return ! (caratteristica1 == caratteristica2);
         }
 
         public static bool operator !=(Caratteristica caratteristica, int valore)
         {
-            return ! caratteristica.Equals(valore);
+            return ! (caratteristica == valore);
         }
 
 

@@ -169,7 +169,8 @@ namespace Zalmevo.GeneraCaratteristiche
 			this.menuFile.Text = vStringhe.sFile;
 			this.fileChiudi.Text = vStringhe.sChiudi;
 			this.lblD6.Text = vStringhe.sD6;
-			this.btnGeneraSerie.Text = sGenera;
+			// Filled series mean the button is in its Reset state.
+			this.btnGeneraSerie.Text = string.IsNullOrEmpty(this.txtSerie1.Text) ? sGenera : vStringhe.sReset;
 			this.fileGenera.Text = sGenera;
 			this.fileReset.Text = vStringhe.sReset;
 

@@ -577,20 +577,19 @@ namespace Zalmevo.Percorsi
                     strs[0].Substring(0,
                     strs[0].LastIndexOf(virgole[4]));
             }
-            // Replace removes every occurrence of the section text, not just its position, so a
-            // repeated substring elsewhere is removed too.
-            stringa = stringa.Replace(strs[0], string.Empty);
+            // The folder section is a prefix of the text, so it is cut off by its length.
+            stringa = stringa.Substring(strs[0].Length);
             if (stringa.Contains(punti[3]))
             {
                 strs[1] = stringa.Split(punti[3])[1];
                 strs[1] =
                     strs[1].Split(virgole[4])[0];
-                stringa = stringa.Replace(strs[1], string.Empty);
+                stringa = stringa.Replace(punti[3] + strs[1], string.Empty);
             }
             if (stringa.Contains(virgole[4]))
             {
                 strs[2] = stringa.Split(virgole[4])[1];
-                stringa = stringa.Replace(strs[2], string.Empty);
+                stringa = stringa.Replace(virgole[4] + strs[2], string.Empty);
             }
 
             //cartelle
@@ -888,9 +887,8 @@ namespace Zalmevo.Percorsi
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // The base identity hash does not follow the value equality in Equals, so equal paths
-            // can hash differently in dictionaries and sets.
-            return base.GetHashCode();
+            // Built from the disk, folders, file and extension that Equals compares.
+            return (Disco + string.Join(cSlash[0].ToString(), Cartelle) + File + Estensione).GetHashCode();
         }
 
         /// <summary>

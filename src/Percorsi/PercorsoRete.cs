@@ -157,8 +157,8 @@ namespace Zalmevo.Percorsi
                         if (aa.Any())
                         {
                             // Spaces are stripped from key and value; an entry with a single
-                            // element throws IndexOutOfRangeException here, unlike in Fragments.
-                            lstQuery.Add(new string[] { aa[0].Replace(' '.ToString(), string.Empty), aa[1].Replace(' '.ToString(), string.Empty) });
+                            // element keeps its key with an empty value.
+                            lstQuery.Add(new string[] { aa[0].Replace(' '.ToString(), string.Empty), aa.Length > 1 ? aa[1].Replace(' '.ToString(), string.Empty) : string.Empty });
                         }
                     }
                 }
@@ -293,9 +293,9 @@ namespace Zalmevo.Percorsi
             }
             Protocollo = uri.Scheme;
             Indirizzo = uri.Host;
-            // Uri.Port is -1 for schemes with no default port, which Porta then tries to resolve
-            // from PorteStandard.
-            Porta = uri.Port;
+            // Uri.Port is -1 for schemes with no default port, which are left at port 0 as the
+            // parser leaves them.
+            Porta = Math.Max(uri.Port, 0);
 
             //--------------stringhe singole
             //file-nomefile
@@ -357,10 +357,10 @@ namespace Zalmevo.Percorsi
                 var qq = new List<string[]>();
                 foreach (var aa in query.Split(separatoreencodev1))
                 {
-                    // A query item with no equals character throws IndexOutOfRangeException on
-                    // splitted[1].
+                    // A query item with no equals character keeps its key; Query stores it with an
+                    // empty value.
                     string[] splitted = aa.Split(separatorev1v2);
-                    qq.Add(new string[] { splitted[0], splitted[1] });
+                    qq.Add(splitted);
                 }
                 Query = qq.ToArray();
                 qq.Clear();
@@ -374,7 +374,7 @@ namespace Zalmevo.Percorsi
                     foreach (var aa in fragments.Split(separatoreencodev1))
                     {
                         string[] splitted = aa.Split(separatorev1v2);
-                        ff.Add(new string[] { splitted[0], splitted[1] });
+                        ff.Add(splitted);
                     }
                     Fragments = ff.ToArray();
                 }
@@ -592,13 +592,14 @@ namespace Zalmevo.Percorsi
                     toStri.Append(protocollo + punto);
                 }
             }
-            toStri.Append(separatore + separatore + Indirizzo.ToString());
+            toStri.Append(separatore + separatore + Indirizzo);
             if (!string.IsNullOrEmpty(protocollo))
             {
                 int porta = Porta;
                 // The port is written only when it differs from the standard one; a scheme not in
-                // PorteStandard throws KeyNotFoundException here.
-                if (protocollo.ToLower() != fileprotocollo && porta != PorteStandard[protocollo])
+                // PorteStandard has 0 as its standard port.
+                PorteStandard.TryGetValue(protocollo, out int standard);
+                if (protocollo.ToLower() != fileprotocollo && porta != standard)
                 {
                     toStri.Append(punto + porta.ToString());
                 }
@@ -619,7 +620,7 @@ namespace Zalmevo.Percorsi
         }
 
         /// <summary>
-        /// Same identity hash as the base, so it is not consistent with Equals.
+        /// Same hash as the base, built from the folders, file and extension that equal paths share.
         /// </summary>
         public override int GetHashCode()
         {

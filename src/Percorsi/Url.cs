@@ -80,7 +80,7 @@ namespace Zalmevo.Percorsi
                 {
                     throw new ArgumentNullException();
                 }
-                sEstensione = value;
+                sEstensione = value.ToLower();
             }
         }
 
@@ -89,7 +89,7 @@ namespace Zalmevo.Percorsi
         /// </summary>
         public Uri Host
         {
-            get => new Uri(ToString());
+            get => new Uri(Uri.UriSchemeHttp + Uri.SchemeDelimiter + ToString());
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Zalmevo.Percorsi
                     if (splitted.Length > 1)
                     {
                         int primo = 0;
-                        if (splitted[primo] == WWW)
+                        if (splitted[primo].ToLower() == WWW)
                         {
                             ++primo;
                         }
@@ -214,7 +214,7 @@ namespace Zalmevo.Percorsi
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ToString().GetHashCode();
         }
 
         public override bool Equals(object url)
@@ -223,13 +223,12 @@ namespace Zalmevo.Percorsi
             {
                 if (url is string)
                 {
-                    // Comparing with a string that is not a valid domain throws InvalidException
-                    // instead of returning false.
-                    url = new Url(url.ToString());
+                    // A string that is not a valid domain compares as false.
+                    url = isUrl(url.ToString(), out var testo) ? testo : null;
                 }
                 if (url is Uri)
                 {
-                    url = new Url((Uri)url);
+                    url = isUrl(((Uri)url).Host, out var host) ? host : null;
                 }
                 if (url is Url)
                 {

@@ -360,6 +360,8 @@ namespace Zalmevo.Percorsi
                             else
                                 _elementi[i] = nCarattere + "";
                         }
+                        else
+                            throw new InvalidException(nameof(Elementi));
                     }
                     // Parts are appended rather than replacing earlier ones. The constructors
                     // assign once on a new instance.
@@ -581,7 +583,7 @@ namespace Zalmevo.Percorsi
             }
             return false;
         }
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => ToString().GetHashCode();
         #endregion
         #region Trasformazioni
         public override string ToString()

@@ -188,7 +188,7 @@ namespace Zalmevo.Variabili
         }
 
         ///<summary>|c| un'istanza di |i|System.DateTime|i| che copia la data e l'orario del personale |o|.</summary>
-        public DateTime Data { get { return new DateTime(Anno, Mese, Giorno, Ora, Minuti, Secondi, Millisecondi).ToUniversalTime(); } }
+        public DateTime Data { get { return new DateTime(Anno, Mese, Giorno, Ora, Minuti, Secondi, Millisecondi); } }
 
         /// <summary>
         /// The DateTimeOffset constructor throws if Differenza is outside ±14 hours or is not a
@@ -398,7 +398,11 @@ namespace Zalmevo.Variabili
                 {
                     //Se l'ingresso è composto solo da cifre viene interpretato come Ticks
                     if (isSolido)
-                    { uscita = new Orario(long.Parse(orario), FusoOrario.BaseUTC); return true; }
+                    {
+                        try { uscita = new Orario(long.Parse(orario), FusoOrario.BaseUTC); }
+                        catch (Exception) { return false; } //troppe cifre per dei Ticks
+                        return true;
+                    }
 
                     //Array di formattazione in base alla lunghezza inserita; un orario senza data prende la data predefinita del costruttore
                     int[] temp = new int[8] { 1991, 1, 1, 0, 0, 0, 0, 0 };
@@ -515,7 +519,7 @@ namespace Zalmevo.Variabili
             else { return DataFusoOrario.ToString(formato); }
         }
 
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { return Data.GetHashCode(); }
 
         ///<summary>|u| una istanza di una data.</summary>
         ///<param name="data">data che l'istanza chiamante dev'essere verificata.</param>
@@ -701,7 +705,7 @@ namespace Zalmevo.Variabili
                 return false;
             }
 
-            public override int GetHashCode() { return base.GetHashCode(); }
+            public override int GetHashCode() { return Differenza.GetHashCode(); }
         }
     }
 }

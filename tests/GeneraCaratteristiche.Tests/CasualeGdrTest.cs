@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using Zalmevo.Casuale;
@@ -60,6 +61,10 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.True(forza + 3 == 5);
 			Assert.True(forza == new GDR.Caratteristica("Forza", 2));
 			Assert.False(forza == new GDR.Caratteristica("Destrezza", 2));
+			GDR.Caratteristica nulla = null;
+			Assert.True(nulla == null);
+			Assert.False(nulla != null);
+			Assert.Single(new HashSet<GDR.Caratteristica> { forza, new GDR.Caratteristica("Forza", 2) });
 			Assert.Equal("Forza:2", forza.ToString());
 		}
 

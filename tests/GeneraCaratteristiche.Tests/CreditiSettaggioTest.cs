@@ -65,6 +65,16 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 				traduzioni.Reset();
 				Assert.Contains(traduzioni.DropDownItems.Find("menuLinguaProva", false), voce => voce.Text == "Prova");
 				Assert.Throws<ArgumentNullException>(() => traduzioni.Carica(" "));
+
+				// A chosen language whose file is gone is made again, empty.
+				File.Delete(Path.Combine(ProgrammaTest.sTraduzioni, "Prova.txt"));
+				traduzioni.Name = "menuTraduzioni";
+				traduzioni.DropDownItems["menuLinguaProva"].PerformClick();
+				Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(ProgrammaTest.sTraduzioni, "Prova.txt")));
+				Componenti.WindowsForms.Traduzioni menu = new Componenti.WindowsForms.Traduzioni("Traduzioni", null, "menuTraduzioni");
+				File.Delete(Path.Combine(ProgrammaTest.sTraduzioni, "Prova.txt"));
+				menu.DropDownItems["menuLinguaProva"].PerformClick();
+				Assert.True(File.Exists(Path.Combine(ProgrammaTest.sTraduzioni, "Prova.txt")));
 			}
 			finally
 			{

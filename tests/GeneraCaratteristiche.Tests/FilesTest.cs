@@ -47,6 +47,15 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 
 			Assert.Throws<FileAlreadyExistException>(() => myFile.Crea(In("a.b.txt"), "altro", true));
 			Assert.Equal("x" + Environment.NewLine, file.ContenutoTesto);
+			Assert.True(file.Equals(new myFile(In("a.b.txt"))));
+
+			myFile senza = myFile.Crea(In("LEGGIMI"), "testo");
+			Assert.Equal("LEGGIMI", senza.Nome);
+			Assert.Equal(string.Empty, senza.Estensione);
+			Assert.Equal(In("LEGGIMI"), senza.Percorso.ToString());
+			Assert.Equal("testo", senza.ContenutoTesto);
+			Assert.Contains(new Cartella(sRadice).Files, trovato => trovato.NomeLogico == "LEGGIMI");
+			Assert.Throws<FileAlreadyExistException>(() => myFile.Crea(In("LEGGIMI"), "altro"));
 		}
 
 		[Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 using Zalmevo.Percorsi;
@@ -22,6 +23,7 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.True(new Percorso("C:\\a\\").Contains(percorso));
 			Assert.False(percorso.Contains(new Percorso("C:\\a\\")));
 			Assert.True(new Percorso("C:\\a\\b").Equals(new Percorso("C:\\a\\b")));
+			Assert.Single(new HashSet<Percorso> { new Percorso("C:\\a\\b"), new Percorso("C:/a/b") });
 			Assert.True(percorso.Equals("C:/a/b/c.txt"));
 			Assert.False(Percorso.isPercorso("C:\\a/b"));
 			Assert.True(Percorso.isInterno("C:\\a\\"));
@@ -43,6 +45,10 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			PercorsoRete conUtente = new PercorsoRete("ftp://mario:segreto@files.example.org:2121/pub/a.zip");
 			Assert.Equal("mario", conUtente.Utente);
 			Assert.Equal("segreto", conUtente.Password);
+			Assert.True(Percorso.isPercorso("http://www.example.com/?k=v", out letto));
+			Assert.Equal(new[] { new[] { "k", "v" } }, ((PercorsoRete)letto).Query);
+			Assert.True(Percorso.isPercorso("http://www.example.com/a/b.html#", out letto));
+			Assert.Equal("b", letto.File);
 
 			PercorsoRete percorso = new PercorsoRete("http://www.example.com:8080/a/b.html");
 			Assert.Equal("http://www.example.com:8080/a/b.html", percorso.ToString());
@@ -75,6 +81,9 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.Equal("pw", uri.Password);
 			Assert.Equal(new[] { new[] { "k", "v" } }, uri.Query);
 			Assert.Equal("ftp://127.0.0.1/dir/", new PercorsoRete(new Uri("ftp://127.0.0.1/dir/")).ToString());
+			Assert.Equal(new[] { new[] { "k", "" }, new[] { "x", "y" } }, new PercorsoRete(new Uri("http://www.example.com/a/?k&x=y")).Query);
+			Assert.Equal("//server/share/a.txt", new PercorsoRete(new Uri("file://server/share/a.txt")).ToString());
+			Assert.Equal("foo://host.example.org/x/", new PercorsoRete(new Uri("foo://host.example.org/x/")).ToString());
 
 			Assert.Equal("//192.168.1.2/a/f.txt", new PercorsoRete(new IP(192, 168, 1, 2), new[] { "a" }, "f", "txt").ToString());
 			Assert.Equal("http://www.example.com/a/f.txt", new PercorsoRete(new Url("www.example.com"), new[] { "a" }, "f", "txt", "http").ToString());
@@ -98,6 +107,9 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.Equal("www.example.com", url.ToString());
 			Assert.True(url.Equals("example.com"));
 			Assert.False(url.Equals("example.org"));
+			Assert.False(url.Equals("esempio"));
+			Assert.Equal("www.example.com", url.Host.Host);
+			Assert.Single(new HashSet<Url> { url, new Url("example.com") });
 			Assert.Equal("localhost", new Url("127.0.0.1").ToString());
 			Assert.False(Url.isUrl("a.b", out _));
 			Assert.False(Url.isUrl("8.8.8.8", out _));
@@ -114,6 +126,8 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.Equal("Generic IPv4 IP-Adress", new IP("8.8.8.8").Tipo);
 			Assert.True(new IP("localhost").Equals(IP.LocalHost));
 			Assert.False(IP.IsIP("1.2.3"));
+			Assert.Throws<InvalidException>(() => new IP(new[] { "1", "2", "x", "4" }));
+			Assert.Single(new HashSet<IP> { IP.LocalHost, new IP("127.0.0.1") });
 
 			Assert.True(IP.IsIP("fe80:0000:0000:0000:0202:b3ff", out IP sei));
 			Assert.Equal("IPv6", sei.Versione);

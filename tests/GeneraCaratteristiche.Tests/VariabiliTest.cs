@@ -29,6 +29,20 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.Throws<InvalidException>(() => new Variabili.Orario(2020, 1, 2, 3, 4, -1));
 			Assert.Throws<InvalidException>(() => new Variabili.Orario(0, 1, 1));
 			Assert.Throws<InvalidException>(() => Variabili.Orario.isBisestile(0));
+
+			// The fields are copied as they are, whatever the machine's own zone.
+			string fuso = Environment.GetEnvironmentVariable("TZ");
+			try
+			{
+				Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+				TimeZoneInfo.ClearCachedData();
+				Assert.Equal(dProva.Ticks, new Variabili.Orario(2020, 1, 2, 3, 4, 5, 6).Ticks);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("TZ", fuso);
+				TimeZoneInfo.ClearCachedData();
+			}
 		}
 
 		[Fact]
@@ -59,6 +73,7 @@ namespace Zalmevo.GeneraCaratteristiche.Tests
 			Assert.Equal(dProva.Ticks, letto.Ticks);
 
 			Assert.False(Variabili.Orario.isOrario("2020-02-30", out letto));
+			Assert.False(Variabili.Orario.isOrario("99999999999999999999", out letto));
 			Assert.False(Variabili.Orario.isOrario("2020-01-0x", out letto));
 			Assert.Null(letto);
 		}

@@ -71,9 +71,9 @@ namespace Zalmevo.Componenti.WindowsForms
 
                 if(premuto != null)
                 {
-                    // Only items owned by a strip with this item's name load a language, so
+                    // Only items whose owner item has this item's name load a language, so
                     // handlers attached elsewhere do nothing.
-                    if(premuto.Owner.Name == this.Name)
+                    if(premuto.OwnerItem.Name == this.Name)
                     {
                         TraduzioniBase.Istanza.Carica(premuto.Text);
                     }
