@@ -95,7 +95,7 @@ namespace Zalmevo.Files
             Percorso percorsointerno = ControlloStringaPercorso(percorso, false);
 
             this.cSeparatore = percorsointerno.Separatore;
-            this.Informazioni = new FileInfo(percorsointerno.ToString().TrimEnd(cSeparatore));
+            this.Informazioni = new FileInfo(TestoFile(percorsointerno));
         }
         
         [Obsolete("deprecated, use  new(string) or new(FileInfo) instead")]
@@ -113,7 +113,7 @@ namespace Zalmevo.Files
             if (Percorso.isPercorso(file.FullName, out percorso)) { }
 
             // Unlike the string constructor, this one requires the file to exist already.
-            if(!File.Exists(percorso.ToString().TrimEnd(percorso.Separatore))) throw new FileNotFoundException();
+            if(!File.Exists(TestoFile(percorso))) throw new FileNotFoundException();
 
             this.cSeparatore = percorso.Separatore;
             this.Informazioni = file;
@@ -163,6 +163,11 @@ namespace Zalmevo.Files
             return sTemp;
         }
         /// <summary>
+        /// A name with no dot is parsed as a folder, so the trailing separator is dropped to give
+        /// the file's own path.
+        /// </summary>
+        private static string TestoFile(Percorso percorso) => percorso.ToString().TrimEnd(percorso.Separatore);
+        /// <summary>
         /// Throws on an empty string, an unparseable path, or, when nuovo is true, a file that
         /// already exists; otherwise returns the parsed path.
         /// </summary>
@@ -181,9 +186,8 @@ namespace Zalmevo.Files
 
             if (nuovo)
             {
-                // A name with no dot is parsed as a folder, so its trailing separator is dropped.
                 if (File.Exists(
-                    percorsoTrovato.ToString().TrimEnd(percorsoTrovato.Separatore)))
+                    TestoFile(percorsoTrovato)))
                 {
                     throw new FileAlreadyExistException(nameof(percorso));
                 }

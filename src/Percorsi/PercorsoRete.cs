@@ -620,7 +620,7 @@ namespace Zalmevo.Percorsi
         }
 
         /// <summary>
-        /// Same hash as the base, built from the folders, file and extension that equal paths share.
+        /// Same hash as the base, built from the disk, folders, file and extension that equal paths share.
         /// </summary>
         public override int GetHashCode()
         {
