@@ -121,13 +121,13 @@ namespace Zalmevo.Percorsi
                 if (Versione == Etichette.sIP[1])
                 {
                     string ipLocal = "Local " + Etichette.sNetwork[0].ToLower();
-                    IP[] localhost = ReteLocale;
+                    IP[] reti = ReteLocale;
                     string[] elementi = Elementi;
-                    string[] localhost1 = localhost[0].Elementi;
-                    if (elementi[0] == (localhost[1].Elementi[0]))
+                    string[] primaRete = reti[0].Elementi;
+                    if (elementi[0] == (reti[1].Elementi[0]))
                         return ipLocal;
-                    else if (elementi[0] == localhost1[0])
-                        if (elementi[1] == localhost1[1])
+                    else if (elementi[0] == primaRete[0])
+                        if (elementi[1] == primaRete[1])
                             return ipLocal;
                 }
                 return "Generic " + Versione + " " + Etichette.IPAdress;

@@ -303,15 +303,15 @@ namespace Zalmevo.Percorsi
                 }
                 // This is a prefix check: with this = C:\a and argument = C:\a\b the result is
                 // true, but with the two swapped it is false.
-                var darif = new string[][] { Cartelle, percorso.Cartelle };
-                int len = darif[0].Length;
+                var confronto = new string[][] { Cartelle, percorso.Cartelle };
+                int len = confronto[0].Length;
                 // A longer own folder list can never be a prefix of the argument, so it falls
                 // through to false.
-                if (len <= darif[1].Length)
+                if (len <= confronto[1].Length)
                 {
                     for (int a = 0; a < len; ++a)
                     {
-                        if (darif[0][a] != darif[1][a])
+                        if (confronto[0][a] != confronto[1][a])
                         {
                             return false;
                         }
@@ -340,9 +340,9 @@ namespace Zalmevo.Percorsi
         static bool ContieneNonValidi(string nome)
         {
             // This is a linear scan per forbidden character and stops at the first match.
-            foreach (var aa in vCaratteriProibiti)
+            foreach (var carattere in vCaratteriProibiti)
             {
-                if (nome.Contains(aa.ToString()))
+                if (nome.Contains(carattere.ToString()))
                 {
                     return true;
                 }
@@ -416,8 +416,8 @@ namespace Zalmevo.Percorsi
                 }
                 return true;
             }
-            var ugualiparagrafi = cUguaglianza;
-            var virgole = cPunteggiaturaExtra;
+            var uguaglianze = cUguaglianza;
+            var punteggiatura = cPunteggiaturaExtra;
             var punti = cPunti;
             //disco, protocollo
             if (stringa[0] != separatore)
@@ -471,21 +471,21 @@ namespace Zalmevo.Percorsi
                 stringa = stringa.Substring(2);
                 string host = stringa.Split(separatore)[0];
                 //utenti-password
-                if (host.Contains(virgole[1]))
+                if (host.Contains(punteggiatura[1]))
                 {
                     // The user-info part before the split character is further split into user and
                     // password; only the first two pieces are kept.
-                    string[] utentipassword = host.Split(virgole[1]);
-                    string[] uutente = utentipassword[0].Split(punti[1]);
-                    if (Url.isUrl(uutente[0], out var url))
+                    string[] utentipassword = host.Split(punteggiatura[1]);
+                    string[] credenziali = utentipassword[0].Split(punti[1]);
+                    if (Url.isUrl(credenziali[0], out var url))
                     {
                         percorso = null;
                         return false;
                     }
-                    pr.Utente = uutente[0];
-                    if (uutente.Length > 1)
+                    pr.Utente = credenziali[0];
+                    if (credenziali.Length > 1)
                     {
-                        pr.Password = uutente[1];
+                        pr.Password = credenziali[1];
                     }
                     host = utentipassword[1];
                 }
@@ -571,11 +571,11 @@ namespace Zalmevo.Percorsi
             strs[0] = stringa.Split(punti[3])[0];
             // The fragment marker is looked for only in the last segment, so a marker inside a
             // folder name does not cut the folder list short.
-            if (strs[0].Split(separatore).Last().Contains(virgole[4]))
+            if (strs[0].Split(separatore).Last().Contains(punteggiatura[4]))
             {
                 strs[0] =
                     strs[0].Substring(0,
-                    strs[0].LastIndexOf(virgole[4]));
+                    strs[0].LastIndexOf(punteggiatura[4]));
             }
             // The folder section is a prefix of the text, so it is cut off by its length.
             stringa = stringa.Substring(strs[0].Length);
@@ -583,13 +583,13 @@ namespace Zalmevo.Percorsi
             {
                 strs[1] = stringa.Split(punti[3])[1];
                 strs[1] =
-                    strs[1].Split(virgole[4])[0];
+                    strs[1].Split(punteggiatura[4])[0];
                 stringa = stringa.Replace(punti[3] + strs[1], string.Empty);
             }
-            if (stringa.Contains(virgole[4]))
+            if (stringa.Contains(punteggiatura[4]))
             {
-                strs[2] = stringa.Split(virgole[4])[1];
-                stringa = stringa.Replace(virgole[4] + strs[2], string.Empty);
+                strs[2] = stringa.Split(punteggiatura[4])[1];
+                stringa = stringa.Replace(punteggiatura[4] + strs[2], string.Empty);
             }
 
             //cartelle
@@ -633,30 +633,30 @@ namespace Zalmevo.Percorsi
             }
 
             //query
-            char separatore1v2 = ugualiparagrafi[0];
+            char separatoreValore = uguaglianze[0];
             if (!string.IsNullOrEmpty(strs[1]))
             {
-                string[] query = strs[1].Split(virgole[5]);
+                string[] query = strs[1].Split(punteggiatura[5]);
                 if (!query.Any())
                 {
                     percorso = null;
                     return false;
                 }
-                var qq = new List<string[]>();
-                foreach (var aa in query)
+                var coppie = new List<string[]>();
+                foreach (var voce in query)
                 {
-                    if (!string.IsNullOrEmpty(aa))
+                    if (!string.IsNullOrEmpty(voce))
                     {
-                        if (aa.Contains(separatore1v2))
+                        if (voce.Contains(separatoreValore))
                         {
                             // Only the first two parts are kept, so "k=v=w" becomes ("k","v");
                             // items without the equals character are dropped.
-                            string[] splitted = aa.Split(separatore1v2);
-                            qq.Add(new string[] { splitted[0], splitted[1] });
+                            string[] splitted = voce.Split(separatoreValore);
+                            coppie.Add(new string[] { splitted[0], splitted[1] });
                         }
                     }
                 }
-                ((PercorsoRete)percorso).Query = qq.ToArray();
+                ((PercorsoRete)percorso).Query = coppie.ToArray();
             }
 
             //frammenti
@@ -664,27 +664,27 @@ namespace Zalmevo.Percorsi
             {
                 // Fragments with no list separator are kept as a single one-element entry holding
                 // the raw text.
-                if (strs[2].Contains(virgole[5]))
+                if (strs[2].Contains(punteggiatura[5]))
                 {
-                    string[] frammenti = strs[2].Split(virgole[5]);
+                    string[] frammenti = strs[2].Split(punteggiatura[5]);
                     if (frammenti.Length < 1)
                     {
                         percorso = null;
                         return false;
                     }
-                    var ff = new List<string[]>();
-                    foreach (var aa in frammenti)
+                    var coppie = new List<string[]>();
+                    foreach (var frammento in frammenti)
                     {
-                        if (!string.IsNullOrEmpty(aa))
+                        if (!string.IsNullOrEmpty(frammento))
                         {
-                            if (aa.Contains(separatore1v2))
+                            if (frammento.Contains(separatoreValore))
                             {
-                                string[] splitted = aa.Split(separatore1v2);
-                                ff.Add(new string[] { splitted[0], splitted[1] });
+                                string[] splitted = frammento.Split(separatoreValore);
+                                coppie.Add(new string[] { splitted[0], splitted[1] });
                             }
                         }
                     }
-                    ((PercorsoRete)percorso).Fragments = ff.ToArray();
+                    ((PercorsoRete)percorso).Fragments = coppie.ToArray();
                 }
                 else
                 {
@@ -858,13 +858,13 @@ namespace Zalmevo.Percorsi
                     // so "C:\a" equals "C:/a".
                     if (this.Disco == pr.Disco)
                     {
-                        var darif = new string[][] { Cartelle, pr.Cartelle };
-                        int len = darif[0].Length;
-                        if (len == darif[1].Length)
+                        var confronto = new string[][] { Cartelle, pr.Cartelle };
+                        int len = confronto[0].Length;
+                        if (len == confronto[1].Length)
                         {
                             for (int a = 0; a < len; ++a)
                             {
-                                if (darif[0][a] != darif[1][a])
+                                if (confronto[0][a] != confronto[1][a])
                                 {
                                     return false;
                                 }
@@ -897,11 +897,11 @@ namespace Zalmevo.Percorsi
         /// <returns></returns>
         public override string ToString()
         {
-            var toStri = new StringBuilder();
+            var testo = new StringBuilder();
             var punti = cPunti;
             if (char.IsLetter(Disco) && System.IO.Path.VolumeSeparatorChar == punti[1])
             {
-                toStri.Append(Disco.ToString() + punti[1]);
+                testo.Append(Disco.ToString() + punti[1]);
             }
             string[] cartelle = Cartelle;
             if (cartelle.Any())
@@ -910,29 +910,29 @@ namespace Zalmevo.Percorsi
                 // separator is written instead, giving a double separator before the IP.
                 if (IP.IsIP(cartelle[0]))
                 {
-                    toStri.Clear();
-                    toStri.Append(cSeparatore);
+                    testo.Clear();
+                    testo.Append(cSeparatore);
                 }
             }
-            toStri.Append(cSeparatore);
+            testo.Append(cSeparatore);
             if (cartelle.Any())
             {
-                foreach (var aa in cartelle)
+                foreach (var cartella in cartelle)
                 {
                     // Every folder is followed by a separator, so a path with folders but no file
                     // ends in one, e.g. "C:\a\b\".
-                    toStri.Append(aa + cSeparatore);
+                    testo.Append(cartella + cSeparatore);
                 }
             }
             if (!string.IsNullOrEmpty(File))
             {
-                toStri.Append(File);
+                testo.Append(File);
             }
             if (!string.IsNullOrEmpty(Estensione))
             {
-                toStri.Append(punti[0] + Estensione);
+                testo.Append(punti[0] + Estensione);
             }
-            return toStri.ToString();
+            return testo.ToString();
         }
     }
 }

@@ -80,16 +80,16 @@ namespace Zalmevo.Percorsi
                 // KeyNotFoundException.
                 if (value < 0)
                 {
-                    string firiferimento = Protocollo;
-                    if (string.IsNullOrEmpty(firiferimento))
+                    string protocollo = Protocollo;
+                    if (string.IsNullOrEmpty(protocollo))
                     {
                         throw new InvalidException("Porta");
                     }
-                    if (firiferimento == Uri.UriSchemeFile)
+                    if (protocollo == Uri.UriSchemeFile)
                     {
                         throw new InvalidException("Porta");
                     }
-                    iPorta = PorteStandard[firiferimento];
+                    iPorta = PorteStandard[protocollo];
                 }
                 else
                 {
@@ -150,15 +150,15 @@ namespace Zalmevo.Percorsi
                     value = new string[0][];
                 }
                 lstQuery.Clear();
-                foreach (var aa in value)
+                foreach (var voce in value)
                 {
-                    if (aa != null)
+                    if (voce != null)
                     {
-                        if (aa.Any())
+                        if (voce.Any())
                         {
                             // Spaces are stripped from key and value; an entry with a single
                             // element keeps its key with an empty value.
-                            lstQuery.Add(new string[] { aa[0].Replace(' '.ToString(), string.Empty), aa.Length > 1 ? aa[1].Replace(' '.ToString(), string.Empty) : string.Empty });
+                            lstQuery.Add(new string[] { voce[0].Replace(' '.ToString(), string.Empty), voce.Length > 1 ? voce[1].Replace(' '.ToString(), string.Empty) : string.Empty });
                         }
                     }
                 }
@@ -183,21 +183,21 @@ namespace Zalmevo.Percorsi
                 lstFragments.Clear();
                 if (value != null)
                 {
-                    foreach (var aa in value)
+                    foreach (var frammento in value)
                     {
-                        if (aa != null)
+                        if (frammento != null)
                         {
-                            if (aa.Any())
+                            if (frammento.Any())
                             {
                                 // A fragment may be a key-value pair or a single value; anything
                                 // past the second element is dropped.
-                                if (aa.Length > 1)
+                                if (frammento.Length > 1)
                                 {
-                                    lstFragments.Add(new string[] { aa[0].Replace(' '.ToString(), string.Empty), aa[1].Replace(' '.ToString(), string.Empty) });
+                                    lstFragments.Add(new string[] { frammento[0].Replace(' '.ToString(), string.Empty), frammento[1].Replace(' '.ToString(), string.Empty) });
                                 }
                                 else
                                 {
-                                    lstFragments.Add(new string[] { aa[0].Replace(' '.ToString(), string.Empty) });
+                                    lstFragments.Add(new string[] { frammento[0].Replace(' '.ToString(), string.Empty) });
                                 }
                             }
                         }
@@ -347,36 +347,36 @@ namespace Zalmevo.Percorsi
                 }
             }
             //query e frammenti
-            var virgole = cPunteggiaturaExtra;
-            var ugualiparagrafi = cUguaglianza;
-            char separatoreencodev1 = virgole[5];
-            char separatorev1v2 = ugualiparagrafi[0];
+            var punteggiatura = cPunteggiaturaExtra;
+            var uguaglianze = cUguaglianza;
+            char separatoreVoci = punteggiatura[5];
+            char separatoreValore = uguaglianze[0];
             if (!string.IsNullOrEmpty(uri.Query))
             {
                 string query = uri.Query.Substring(1);
-                var qq = new List<string[]>();
-                foreach (var aa in query.Split(separatoreencodev1))
+                var coppie = new List<string[]>();
+                foreach (var voce in query.Split(separatoreVoci))
                 {
                     // A query item with no equals character keeps its key; Query stores it with an
                     // empty value.
-                    string[] splitted = aa.Split(separatorev1v2);
-                    qq.Add(splitted);
+                    string[] splitted = voce.Split(separatoreValore);
+                    coppie.Add(splitted);
                 }
-                Query = qq.ToArray();
-                qq.Clear();
+                Query = coppie.ToArray();
+                coppie.Clear();
             }
             if (!string.IsNullOrEmpty(uri.Fragment))
             {
                 string fragments = uri.Fragment.Substring(1);
-                if (fragments.Contains(separatoreencodev1))
+                if (fragments.Contains(separatoreVoci))
                 {
-                    var ff = new List<string[]>();
-                    foreach (var aa in fragments.Split(separatoreencodev1))
+                    var coppie = new List<string[]>();
+                    foreach (var frammento in fragments.Split(separatoreVoci))
                     {
-                        string[] splitted = aa.Split(separatorev1v2);
-                        ff.Add(splitted);
+                        string[] splitted = frammento.Split(separatoreValore);
+                        coppie.Add(splitted);
                     }
-                    Fragments = ff.ToArray();
+                    Fragments = coppie.ToArray();
                 }
                 else
                 {
@@ -550,9 +550,9 @@ namespace Zalmevo.Percorsi
                 }
                 if (indirizzo is Url)
                 {
-                    if (Url.isUrl(this.Indirizzo, out var ip))
+                    if (Url.isUrl(this.Indirizzo, out var url))
                     {
-                        return ip.Equals((Url)indirizzo);
+                        return url.Equals((Url)indirizzo);
                     }
                 }
                 if (indirizzo is Uri)
@@ -579,7 +579,7 @@ namespace Zalmevo.Percorsi
         /// <returns></returns>
         public override string ToString()
         {
-            var toStri = new StringBuilder();
+            var testo = new StringBuilder();
             string protocollo = Protocollo;
             string punto = cPunti[1].ToString();
             string fileprotocollo = Uri.UriSchemeFile;
@@ -589,10 +589,10 @@ namespace Zalmevo.Percorsi
                 // The file scheme writes no scheme prefix, so "file" paths render as "//host/...".
                 if (protocollo.ToLower() != fileprotocollo)
                 {
-                    toStri.Append(protocollo + punto);
+                    testo.Append(protocollo + punto);
                 }
             }
-            toStri.Append(separatore + separatore + Indirizzo);
+            testo.Append(separatore + separatore + Indirizzo);
             if (!string.IsNullOrEmpty(protocollo))
             {
                 int porta = Porta;
@@ -601,22 +601,22 @@ namespace Zalmevo.Percorsi
                 PorteStandard.TryGetValue(protocollo, out int standard);
                 if (protocollo.ToLower() != fileprotocollo && porta != standard)
                 {
-                    toStri.Append(punto + porta.ToString());
+                    testo.Append(punto + porta.ToString());
                 }
             }
-            toStri.Append(separatore);
+            testo.Append(separatore);
             // The base text starts with the disk and its separator, so everything up to the first
             // separator is cut off to avoid doubling it.
             if (base.ToString() != separatore)
             {
-                toStri
+                testo
                     .Append(
                     base.ToString()
                     .Substring(
                     base.ToString().IndexOf(separatore) + 1));
             }
 
-            return toStri.ToString();
+            return testo.ToString();
         }
 
         /// <summary>

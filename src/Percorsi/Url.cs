@@ -110,10 +110,10 @@ namespace Zalmevo.Percorsi
         /// <param name="url">Url da esaminare.</param>
         public Url(string url)
         {
-            if (isUrl(url, out var Host))
+            if (isUrl(url, out var trovato))
             {
-                Dominio = Host.Dominio;
-                Estensione = Host.Estensione;
+                Dominio = trovato.Dominio;
+                Estensione = trovato.Estensione;
             }
             else throw new InvalidException(typeof(Url), nameof(url));
         }
@@ -205,9 +205,9 @@ namespace Zalmevo.Percorsi
             }
             string punto = cPunti[0].ToString();
             var dominio = new StringBuilder(WWW + punto);
-            foreach (var aa in Dominio)
+            foreach (var sottodominio in Dominio)
             {
-                dominio.Append(aa + punto);
+                dominio.Append(sottodominio + punto);
             }
             return dominio.Append(Estensione).ToString();
         }
