@@ -59,12 +59,12 @@ namespace Zalmevo {
             DropDownItems.Clear();
             foreach ( var item in Traduzioni.Keys ) {
                 if ( !string.IsNullOrEmpty( item ) ) {
-                    var eMenu =new ToolStripMenuItem( item);
-                    eMenu.Name =Menu( eLingua ) +item;
+                    var voce =new ToolStripMenuItem( item);
+                    voce.Name =Menu( eLingua ) +item;
                     // Every language item shares the same handler, and the handler reads the
                     // item's text to know which language to load.
-                    eMenu.Click +=Premi;
-                    DropDownItems.Add( eMenu ); ;
+                    voce.Click +=Premi;
+                    DropDownItems.Add( voce ); ;
                 }
             }
         }
@@ -76,10 +76,10 @@ namespace Zalmevo {
         /// </summary>
         public void Premi( object sender, EventArgs e ) {
             if ( sender != null ) {
-                var eMenu =sender as ToolStripMenuItem;
-                if ( eMenu != null ) {
-                    if ( eMenu.OwnerItem.Name ==Name ) {
-                        Carica( eMenu.Text );
+                var premuto =sender as ToolStripMenuItem;
+                if ( premuto != null ) {
+                    if ( premuto.OwnerItem.Name ==Name ) {
+                        Carica( premuto.Text );
                     } else {
                         // Cosa no pressa in questo menu
                     }

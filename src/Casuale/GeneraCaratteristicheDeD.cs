@@ -150,12 +150,12 @@ namespace Zalmevo.Casuale
             {
                 // Walks the entries subtracting weights: with weights 2, 3, 5 a roll of 4 skips
                 // the first (4-2=2) and lands on the second.
-                int busta = i;
+                int resto = i;
                 foreach (ValorePesato vp in valori)
                 {
-                    // A zero-weight entry can still match when busta has dropped to 0 or below,
+                    // A zero-weight entry can still match when resto has dropped to 0 or below,
                     // which a negative bonus can cause.
-                    if (busta <= vp.Peso)
+                    if (resto <= vp.Peso)
                     {
                         if (vp.Valore is ValorePesato)
                         {
@@ -197,7 +197,7 @@ namespace Zalmevo.Casuale
                     }
                     else
                     {
-                        busta -= vp.Peso;
+                        resto -= vp.Peso;
                     }
                 }
             }
@@ -248,20 +248,20 @@ namespace Zalmevo.Casuale
 
             // Expects "value" and "weight" split by the same separator Codice uses; anything after
             // the second part is ignored, and the value is always loaded as a string.
-            string[] array0 = valore.Split(Etichette.cSlash[2]);
+            string[] parti = valore.Split(Etichette.cSlash[2]);
 
-            if(array0.Length < 2)
+            if(parti.Length < 2)
             {
                 throw new InvalidException(typeof(ValorePesato), nameof(valore));
             }
 
             int pesoTemp;
-            if (!int.TryParse(array0[1], out pesoTemp))
+            if (!int.TryParse(parti[1], out pesoTemp))
             {
                 throw new InvalidException(typeof(ValorePesato), nameof(valore));
             }
 
-            return new ValorePesato(array0[0], pesoTemp);
+            return new ValorePesato(parti[0], pesoTemp);
         }
 
         public override bool Equals(object peso)

@@ -720,7 +720,7 @@ namespace Zalmevo.Files
                 StringBuilder  stringbuilder = new StringBuilder(Nome + Etichette.cPunti[1] + Percorso);
 
                 string sPunti = Etichette.cPunti[1].ToString();
-                string sVirgola = Etichette.cSlash[2].ToString();
+                string sBarra = Etichette.cSlash[2].ToString();
 
                 Cartella[] cartelle = Figlie;
                 if (cartelle.Any())
@@ -734,7 +734,7 @@ namespace Zalmevo.Files
                         // after the last one.
                         if (iTmp++ > 0)
                         {
-                            stringbuilder.Append(sVirgola);
+                            stringbuilder.Append(sBarra);
                         }
                         stringbuilder.Append(cartella.Nome);
                     }
@@ -750,7 +750,7 @@ namespace Zalmevo.Files
                     {
                         if (iTmp++ > 0)
                         {
-                            stringbuilder.Append(sVirgola);
+                            stringbuilder.Append(sBarra);
                         }
                         stringbuilder.Append(file.NomeLogico);
                     }

@@ -65,27 +65,27 @@ namespace Zalmevo.Files
         {
             get
             {
-                Percorso rgiusto = this.Cartella.Percorso;
+                Percorso risultato = this.Cartella.Percorso;
 
-                rgiusto.File = this.Nome;
-                rgiusto.Estensione = this.Estensione;
+                risultato.File = this.Nome;
+                risultato.Estensione = this.Estensione;
 
-                Percorso messi0;
-                if ((Percorso.isPercorso(this.Informazioni.FullName, out messi0)))
+                Percorso letto;
+                if ((Percorso.isPercorso(this.Informazioni.FullName, out letto)))
                 {
                     if (!(Percorso.isInterno(this.Informazioni.FullName, "")))
                     {
                         List<string> sTemp = new List<string>();
-                        foreach (string sTemp0 in messi0.Cartelle)
+                        foreach (string sTemp0 in letto.Cartelle)
                         {
                             sTemp.Add(sTemp0);
                         }
-                        rgiusto.Cartelle = sTemp.ToArray();
+                        risultato.Cartelle = sTemp.ToArray();
                         sTemp.Clear();
                     }
                 }
 
-                return rgiusto;
+                return risultato;
             }
         }
         public myFile(string percorso)
