@@ -54,7 +54,7 @@ namespace Zalmevo
 		{
 			get
 			{
-				Percorso vPercorso = new Percorso(Percorso.Programma + myFile.getNomeLogico(eErrore, "txt"));
+				Percorso vPercorso = new Percorso(Percorso.Programma + myFile.getNomeLogico(eErrore, Etichette.TXT));
 
 				if (!myFile.Esiste(vPercorso, out myFile vFile))
 				{
@@ -73,7 +73,7 @@ namespace Zalmevo
 		{
 			get
 			{
-				Percorso vPercorso = new Percorso(Percorso.Programma + myFile.getNomeLogico(eImpostazioni, "txt"));
+				Percorso vPercorso = new Percorso(Percorso.Programma + myFile.getNomeLogico(eImpostazioni, Etichette.TXT));
 
 				if (!myFile.Esiste(vPercorso, out myFile vFile))
 				{

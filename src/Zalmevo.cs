@@ -568,7 +568,7 @@ namespace Zalmevo {
         /// "Int32" gives "This Isn't a valid Int32 value.".
         /// </summary>
         public InvalidException( string typeName ) 
-            : base( "This "+ErroriStringhe.Is( false,"Valid" )+Etichette.cSpazio+typeName+Etichette.cSpazio+ErroriStringhe.sValue[0].ToLower()+Etichette.cPunti[0].ToString() ) { ; }
+            : base( "This "+ErroriStringhe.Is( false,ErroriStringhe.sValid )+Etichette.cSpazio+typeName+Etichette.cSpazio+ErroriStringhe.sValue[0].ToLower()+Etichette.cPunti[0].ToString() ) { ; }
         public InvalidException( Type paramType ) : this( paramType.Name ) { ; }
         /// <summary>
         /// "Int32" and "x" give "x isn't a valid Int32.".

@@ -17,7 +17,7 @@ namespace Zalmevo.Autori
         private static string[] sCrediti { get; } = new string[] { "Crediti", "Creato da" };
 
         public readonly Percorso Percorso = new Percorso(Percorso.Programma.ToString() +
-            myFile.getNomeLogico(sCrediti[0], "txt"));
+            myFile.getNomeLogico(sCrediti[0], Etichette.TXT));
         public string[] Autori
         {
             get => lstAutori.ToArray();

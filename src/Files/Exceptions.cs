@@ -19,7 +19,7 @@ namespace Zalmevo.Files
         /// </summary>
         /// <param name="paramName">The name of the parameter that causes this exception.</param>
         public DirectoryAlreadyExistException(string paramName)
-            : base( Etichette.sDirectory[0] + " already exist " + "In".ToLower() + " " + "This".ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0],
+            : base( Etichette.sDirectory[0] + " already exist " + ErroriStringhe.sIn.ToLower() + " " + ErroriStringhe.sThis.ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0],
             paramName)
         {
         }
@@ -184,7 +184,7 @@ namespace Zalmevo.Files
         /// </summary>
         /// <param name="paramName">The name of the parameter that causes this exception.</param>
         public FileAlreadyExistException(string paramName)
-            : base(Etichette.sFile[0] + " already exist " + "In".ToLower() + " " + "This".ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0],
+            : base(Etichette.sFile[0] + " already exist " + ErroriStringhe.sIn.ToLower() + " " + ErroriStringhe.sThis.ToLower() + " " + Etichette.sPath[0].ToLower() + Etichette.cPunti[0],
             paramName)
         {
         }

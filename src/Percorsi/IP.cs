@@ -168,7 +168,7 @@ namespace Zalmevo.Percorsi
                 char[] p = Etichette.cPunti;
                 // Text before the first cPunti[1] that equals "localhost", ignoring case, maps to
                 // the loopback address whatever follows.
-                if (Stringa.Split(p[1])[0].ToLower() == "Localhost".ToLower())
+                if (Stringa.Split(p[1])[0].ToLower() == Etichette.sLocalHost.ToLower())
                 {
                     ip = LocalHost;
                     return true;

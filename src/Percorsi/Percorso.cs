@@ -204,7 +204,7 @@ namespace Zalmevo.Percorsi
         /// <para>La proprietà <see cref="Separatore"/> solleverà una eccezione di tipo <see cref="InvalidException"/> per i valori null.</para>
         /// </summary>
         /// <param name="separatore"><see cref="Separatore"/>.</param>
-        protected Percorso(char separatore = '\\')
+        protected Percorso(char separatore = eSlash)
         {
             // '\0' is the value isPercorso passes when the text holds no separator, so it is
             // mapped to the default backslash.
@@ -521,7 +521,7 @@ namespace Zalmevo.Percorsi
                     }
                 }
                 //IP e dominio
-                if (host.ToLower() == ("Localhost").ToLower())
+                if (host.ToLower() == sLocalHost.ToLower())
                 {
                     pr.Indirizzo = host.ToLower();
                 }
@@ -770,7 +770,7 @@ namespace Zalmevo.Percorsi
             {
                 // The default terminal is the "localhost" domain; the comparison is
                 // case-insensitive on both sides.
-                terminale = new Url("Localhost");
+                terminale = new Url(sLocalHost);
             }
             if (percorso != null)
             {
@@ -813,7 +813,7 @@ namespace Zalmevo.Percorsi
                     {
                         // Only the literal localhost name or the local host IP counts as local;
                         // any other address returns false with uscita null.
-                        if (pr.Indirizzo.ToLower() == ("Localhost").ToLower() || pr.Indirizzo == IP.LocalHost.ToString())
+                        if (pr.Indirizzo.ToLower() == sLocalHost.ToLower() || pr.Indirizzo == IP.LocalHost.ToString())
                         {
                             uscita =
                                 new Percorso(

@@ -422,7 +422,7 @@ namespace Zalmevo.Percorsi
             {
                 // A null IP falls back to the "Localhost" name, in mixed case, unlike the
                 // lower-cased value used elsewhere.
-                Indirizzo = ("Localhost");
+                Indirizzo = sLocalHost;
             }
             else Indirizzo = ip.ToString();
         }
@@ -446,7 +446,7 @@ namespace Zalmevo.Percorsi
         {
             if (url == null)
             {
-                Indirizzo = ("Localhost").ToLower();
+                Indirizzo = sLocalHost.ToLower();
             }
             else Indirizzo = url.ToString();
         }

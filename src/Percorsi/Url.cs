@@ -71,7 +71,7 @@ namespace Zalmevo.Percorsi
                 // A bare localhost has no extension; the set is ignored, so Estensione stays null.
                 if (Dominio.Length == 1)
                 {
-                    if (Dominio[0] == ("Localhost").ToLower())
+                    if (Dominio[0] == sLocalHost.ToLower())
                     {
                         return;
                     }
@@ -144,7 +144,7 @@ namespace Zalmevo.Percorsi
                 {
                     if (ip.Equals(IP.LocalHost))
                     {
-                        url = new Url(new string[] { ("Localhost").ToLower() }, string.Empty);
+                        url = new Url(new string[] { sLocalHost.ToLower() }, string.Empty);
                         return true;
                     }
                     return false;
@@ -198,7 +198,7 @@ namespace Zalmevo.Percorsi
         {
             if (Dominio.Length == 1)
             {
-                if (Dominio[0] == ("Localhost").ToLower())
+                if (Dominio[0] == sLocalHost.ToLower())
                 {
                     return Dominio[0];
                 }

@@ -30,12 +30,12 @@ namespace Zalmevo.GDR.DeD.DeD35
         {
             get
             {
-                int[] slot = new int[9];
+                int[] slot = new int[ListaIncantesimi.eMaxLivello];
 
                 int iModificatore = Modificatore;
                 int maxvalore = LivelloIncantesimiMassimo;
 
-                for (int indice = 0; indice < 9; indice++)
+                for (int indice = 0; indice < ListaIncantesimi.eMaxLivello; indice++)
                 {
                     // Only levels below the modifier are filled; the rest of the nine stay at 0.
                     if (indice >= maxvalore) break;
