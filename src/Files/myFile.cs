@@ -1,7 +1,6 @@
 using Zalmevo.Percorsi;
 using Microsoft.Win32;
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -29,10 +28,9 @@ namespace Zalmevo.Files
         {
             get
             {
-                string sTemp = Informazioni.Name;
                 // Takes everything before the last dot of the name, so "a.b.txt" gives "a.b"; a
                 // name with no dot is returned whole.
-                return Path.GetFileNameWithoutExtension(sTemp);
+                return Path.GetFileNameWithoutExtension(Informazioni.Name);
             }
         }
         public string NomeLogico => getNomeLogico(Nome, Estensione);
@@ -75,13 +73,7 @@ namespace Zalmevo.Files
                 {
                     if (!(Percorso.isInterno(this.Informazioni.FullName, "")))
                     {
-                        List<string> sTemp = new List<string>();
-                        foreach (string sTemp0 in letto.Cartelle)
-                        {
-                            sTemp.Add(sTemp0);
-                        }
-                        risultato.Cartelle = sTemp.ToArray();
-                        sTemp.Clear();
+                        risultato.Cartelle = letto.Cartelle;
                     }
                 }
 
@@ -396,9 +388,9 @@ namespace Zalmevo.Files
             return sTemp.ToString();
         }
 
-        public static bool Esiste(Percorso percorso) => Esiste(percorso, out myFile trovato);
+        public static bool Esiste(Percorso percorso) => Esiste(percorso, out _);
         public static bool Esiste(Percorso percorso, out myFile file) => Esiste(percorso.ToString(), out file);
-        public static bool Esiste(string percorso) => Esiste(percorso, out myFile trovato);
+        public static bool Esiste(string percorso) => Esiste(percorso, out _);
         public static bool Esiste(string percorso, out myFile file)
         {
             file = null;

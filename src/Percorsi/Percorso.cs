@@ -357,8 +357,7 @@ namespace Zalmevo.Percorsi
         /// <returns></returns>
         public static bool isPercorso(string Stringa)
         {
-            Percorso converted;
-            return isPercorso(Stringa, out converted);
+            return isPercorso(Stringa, out _);
         }
 
         /// <summary>
@@ -477,7 +476,7 @@ namespace Zalmevo.Percorsi
                     // password; only the first two pieces are kept.
                     string[] utentipassword = host.Split(punteggiatura[1]);
                     string[] credenziali = utentipassword[0].Split(punti[1]);
-                    if (Url.isUrl(credenziali[0], out var url))
+                    if (Url.isUrl(credenziali[0], out _))
                     {
                         percorso = null;
                         return false;
@@ -492,11 +491,9 @@ namespace Zalmevo.Percorsi
                 //porta
                 if (host.Contains(punti[1]))
                 {
-                    int porta = -1;
                     // Only the piece after the first colon is parsed, so "host:8080" gives port
                     // 8080, while a non-numeric port makes the whole parse fail.
-                    bool riuscita = int.TryParse(host.Split(punti[1])[1], out porta);
-                    if (riuscita)
+                    if (int.TryParse(host.Split(punti[1])[1], out int porta))
                     {
                         pr.Porta = porta;
                         host = host.Split(punti[1])[0];

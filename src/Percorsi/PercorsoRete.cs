@@ -247,7 +247,7 @@ namespace Zalmevo.Percorsi
             : base(sDiscoWindows, cartelle, nomefile, estensione, separatore)
         {
             // A user name that parses as a domain is refused before any field is set.
-            if (Url.isUrl(utente, out var url))
+            if (Url.isUrl(utente, out _))
             {
                 throw new PhishingAttemptException("utente");
             }
@@ -287,7 +287,7 @@ namespace Zalmevo.Percorsi
                 // The null check has to run before uri is used for UserInfo, Scheme or Host.
                 throw new ArgumentNullException(nameof(uri));
             }
-            if (Url.isUrl(uri.UserInfo, out var url))
+            if (Url.isUrl(uri.UserInfo, out _))
             {
                 throw new PhishingAttemptException("uri");
             }
@@ -387,7 +387,7 @@ namespace Zalmevo.Percorsi
             if (!string.IsNullOrEmpty(uri.UserInfo))
             {
                 string[] utentipassword = uri.UserInfo.Split(punti[1]);
-                if (Url.isUrl(utentipassword[0], out url))
+                if (Url.isUrl(utentipassword[0], out _))
                 {
                     throw new PhishingAttemptException("uri");
                 }
@@ -545,19 +545,19 @@ namespace Zalmevo.Percorsi
                 {
                     if (IP.IsIP(this.Indirizzo, out var ip))
                     {
-                        return ip.Equals((IP)indirizzo);
+                        return ip.Equals(indirizzo);
                     }
                 }
                 if (indirizzo is Url)
                 {
                     if (Url.isUrl(this.Indirizzo, out var url))
                     {
-                        return url.Equals((Url)indirizzo);
+                        return url.Equals(indirizzo);
                     }
                 }
                 if (indirizzo is Uri)
                 {
-                    return this.Uri.ToString() == ((Uri)indirizzo).ToString();
+                    return this.Uri.ToString() == indirizzo.ToString();
                 }
                 // PercorsoRete derives from Percorso, so network paths are caught before plain ones.
                 if (indirizzo is PercorsoRete)
@@ -566,7 +566,7 @@ namespace Zalmevo.Percorsi
                 }
                 if (indirizzo is Percorso)
                 {
-                    return base.ToString() == ((Percorso)indirizzo).ToString();
+                    return base.ToString() == indirizzo.ToString();
                 }
             }
 

@@ -167,7 +167,7 @@ namespace Zalmevo.GDR.DeD.DeD35
 
             for (int i = 0; i < dim; i++)
             {
-                int tmp = Genera(out int[] tmp2,lanci);
+                int tmp = Genera(out _,lanci);
                 rollers[i] = tmp;
                 mod += Zalmevo.GDR.DeD.Caratteristica.getModificatore(tmp);
 
